@@ -157,5 +157,15 @@ namespace LegalWord
         }
 
         #endregion
+
+        internal RibbonTab tabLegalWordAddin;
+        internal RibbonGroup group1;
+        internal RibbonButton BtnOpen;
+        internal RibbonSeparator Separator1;
+        internal RibbonButton BtnSaveAs;
+        internal RibbonSeparator separator2;
+        internal RibbonMenu MenuBtnSaveAsVersion;
+        internal RibbonButton btnSaveAsVersionFindDoc;
+        internal RibbonButton btnSaveAsVersionOnThisDoc;
     }
 }

@@ -160,8 +160,11 @@ namespace LegalWord
             string documentPathAndName = pubVars.WordApp.ActiveDocument.FullName;
             var flow = new DocWorkFlow();
             string legalDocPathAndName = flow.SaveAsDocXVersionSelf(documentPathAndName);
-            // Unlike the other save flows, this one does not check flow.Result, so an empty name
-            // from a cancelled dialog is reported to the user as an error.
+            if (flow.Result != DialogResult.OK)
+            {
+                return;
+            }
+
             if (string.IsNullOrEmpty(legalDocPathAndName))
             {
                 throw new NullReferenceException("המסמך לא נשמר בליגל\nארעה תקלה לא צפוייה בעת קבלת שם מסמך ממנוע ליגל");
