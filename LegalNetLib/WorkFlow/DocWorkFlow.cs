@@ -10,7 +10,7 @@ namespace LegalNetLib.WorkFlow
     using global::LegalNetLib.Core;
     using global::LegalNetLib.Models;
 
-    /// <summary>The Legal jobs: a small dialog each, over the Legal DB (an XML file; none is empty).</summary>
+    /// <summary>The Legal jobs: a small dialog each, over the Legal DB (an XML file; a missing one is empty).</summary>
     public class DocWorkFlow
     {
         private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(List<ActDocument>));
