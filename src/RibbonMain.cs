@@ -71,10 +71,10 @@ namespace LegalWord
                 throw new NullReferenceException("לא ניתן לפתוח את המסמך מליגל\n\nהנתיב למסמך בליגל חסר או לא קיים");
             }
 
-            // The system stores the attachment path in its own form; Word opens the copy of the
-            // path adjusted for this computer.
-            string documentPathAndNameClone = Events.GetFixedPathForLocalComputer(document.Attachment);
-            pubVars.WordApp.Documents.Open(documentPathAndNameClone);
+            // The system stores the attachment path in its own form; Word opens the path as this
+            // computer reaches it.
+            string localDocumentPathAndName = Events.GetFixedPathForLocalComputer(document.Attachment);
+            pubVars.WordApp.Documents.Open(localDocumentPathAndName);
         }
 
         /// <summary>
